@@ -1,5 +1,3 @@
-using Garbelio.L2SProfiler;
-
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -101,7 +99,7 @@ namespace ZenveNix
         {
             System.Windows.Forms.Timer t = (System.Windows.Forms.Timer)sender;
             t.Stop();
-            Garbelio.L2SProfiler.License l = Garbelio.L2SProfiler.License.GetLicense();
+            License l = License.GetLicense();
             ThreadPool.QueueUserWorkItem(VersionChecker.CheckForUpdates, l);
 
             if (! l.IsValid()) { 
@@ -124,7 +122,7 @@ namespace ZenveNix
         private void LoadLog()
         {
             
-            Garbelio.L2SProfiler.License l = Garbelio.L2SProfiler.License.GetLicense();
+            License l = License.GetLicense();
             _licenseLevel = l.LicenseLevel;
             if (! l.IsValid())
             {

@@ -81,6 +81,7 @@ namespace ZenveNix
             // Runs before the form closes with OK, since btnOK carries DialogResult.OK.
             _settings.LogPath = txtLogFolder.Text;
             _settings.DetailsTemplate = txtDisplayTemplate.Text;
+            _settings.UseWindowPosSize = chkPersistLocation.Checked;
         }
     }
 }
