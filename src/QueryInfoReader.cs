@@ -19,7 +19,8 @@ namespace ZenveNix
         {
             string inputfilename = null;
             NextQI nextQueryInfo = null;
-            NextQI previousQueryInfo = null;
+            QueryInformation previousQueryInfo = null;
+            bool first = true;
 
             foreach (var file in ProfilingData.GetProfilerEntries(path))
             {
@@ -27,11 +28,12 @@ namespace ZenveNix
 
                 // The first file is read synchronously, so the caller gets the first entry without
                 // waiting on a worker.
-                if (previousQueryInfo == null && nextQueryInfo == null) // this is the first entry
+                if (first) // this is the first entry
                 {
+                    first = false;
                     previousQueryInfo = ReadQueryInformation(inputfilename);
                 }
-                else if (previousQueryInfo != null && nextQueryInfo == null) // we have something to yield
+                else if (nextQueryInfo == null) // we have something to yield, null for a failed read
                 {
                     nextQueryInfo = new NextQI() { FileName = inputfilename };
                     ThreadPool.QueueUserWorkItem(AsyncDeserialize, nextQueryInfo);
@@ -73,7 +75,7 @@ namespace ZenveNix
 
             // After the loop, either a ready result or one pending read remains. Each is yielded
             // once, so no file is dropped.
-            if (previousQueryInfo != null)
+            if (!first && nextQueryInfo == null)
                 yield return previousQueryInfo;
             if (nextQueryInfo != null)
             {
@@ -122,7 +124,8 @@ namespace ZenveNix
                     s = new GZipStream(reader, CompressionMode.Decompress);
                     retval = (QueryInformation)serializer.Deserialize(s);
                 }
-                catch (InvalidDataException)
+                // Data that is not gzip'd is reported as InvalidDataException, or under Mono as IOException.
+                catch (Exception notGzip) when (notGzip is InvalidDataException || notGzip is IOException)
                 {
                     reader.Position = 0;
                     retval = (QueryInformation)serializer.Deserialize(reader);
