@@ -24,9 +24,17 @@ namespace ZenveNix
         /// <param name="templateFile">The filename of the template document. This can be 
         /// set to the pseudo-path "l2sp://" to use an embedded default template</param>
         public DetailsDOM(HtmlDocument document, string templateFile)
+            : this(templateFile)
         {
             Body = document.Body;
             Body.Style = "padding: 0px 0px 0px 0px; margin: 1px 1px 1px 1px;";
+        }
+
+        /// <summary>
+        /// Constructor without a document, for transforming query information only
+        /// </summary>
+        internal DetailsDOM(string templateFile)
+        {
             LoadTemplate(templateFile);
         }
 
@@ -73,6 +81,15 @@ namespace ZenveNix
         /// </summary>
         public void ShowQueryInfo(QueryInformation qi)
         {
+            // assign the content to the HTML DOM
+            Body.InnerHtml = TransformQueryInfo(qi);
+        }
+
+        /// <summary>
+        /// Applies the template to a query's information and returns the HTML fragment.
+        /// </summary>
+        internal string TransformQueryInfo(QueryInformation qi)
+        {
             XmlSerializer xs = new XmlSerializer(typeof(QueryInformation), @"http://www.garbelio.com/dbmltools/L2SProfiler/");
             
             // serialize the data
@@ -88,9 +105,8 @@ namespace ZenveNix
             // create a memorystream holding the output of the transformation - a formatted HTML fragment
             MemoryStream output = new MemoryStream();
             _transform.Transform(xpd, args, output);
-      
-            // assign the content to the HTML DOM
-            Body.InnerHtml = Encoding.UTF8.GetString(output.ToArray());
+
+            return Encoding.UTF8.GetString(output.ToArray());
         }
 
     }

@@ -626,7 +626,7 @@ namespace ZenveNix
                 if (!remove && !first)
                 {
                     if (!returnTrimmed)
-                        stackTrace = string.Join("\r\n", items, i - 1, items.Length - (i) - 1);
+                        stackTrace = string.Join("\r\n", items, i - 1, items.Length - i + 1);
                     else
                         stackTrace = string.Join("\r\n", items, 0, i - 1);
                     break;
