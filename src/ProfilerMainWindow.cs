@@ -72,6 +72,7 @@ namespace ZenveNix
             {
                 if (Program.AppSettings.Left > 0 && Program.AppSettings.Top > 0)
                 {
+                    this.StartPosition = FormStartPosition.Manual;
                     this.Location = new Point(Program.AppSettings.Left, Program.AppSettings.Top);
                 }
                 if (Program.AppSettings.WindowWidth > 500 && Program.AppSettings.WindowHeight > 300)

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,6 +36,37 @@ namespace ZenveNix.Tests
                     File.Delete(file);
                 else
                     File.WriteAllText(file, kept);
+            }
+        }
+
+        [Fact]
+        public void TheWindowStandsAtItsSavedPlace()
+        {
+            Program.AppSettings = new Settings() { UseWindowPosSize = true, Left = 200, Top = 150, WindowWidth = 800, WindowHeight = 600 };
+            using (var window = new ProfilerMainWindow())
+            {
+                window.Show();
+                Application.DoEvents();
+                Rectangle shown = window.Bounds;
+
+                // Without a licence the window opens the licence dialog a moment after the start;
+                // close it as a user would, so that it does not open under a later test.
+                var closer = new Timer() { Interval = 20 };
+                closer.Tick += delegate
+                {
+                    LicenseWindow licenseWindow = Application.OpenForms.OfType<LicenseWindow>().FirstOrDefault();
+                    if (licenseWindow != null)
+                    {
+                        closer.Stop();
+                        licenseWindow.Close();
+                    }
+                };
+                closer.Start();
+                for (DateTime end = DateTime.Now.AddSeconds(10); closer.Enabled && DateTime.Now < end; )
+                    Application.DoEvents();
+                closer.Dispose();
+
+                Assert.Equal(new Rectangle(200, 150, 800, 600), shown);
             }
         }
 
