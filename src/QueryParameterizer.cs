@@ -11,7 +11,7 @@ namespace ZenveNix
     /// </summary>
     class QueryParameterizer
     {
-        private static Regex _paramParser = new Regex(@"^-- (@[\d\w_]+): Input (\w*) \(Size[ ]?=[ ]?-?(\d+);[ ]?Prec[ ]?=[ ]?-?(\d+);[ ]?Scale[ ]?=[ ]?-?(\d+)\) \[(.*)]$", RegexOptions.Compiled);
+        private static Regex _paramParser = new Regex(@"^-- (@[\d\w_]+): Input (\w*) \(Size[ ]?=[ ]?(-?\d+);[ ]?Prec[ ]?=[ ]?-?(\d+);[ ]?Scale[ ]?=[ ]?-?(\d+)\) \[(.*)]$", RegexOptions.Compiled);
         /// <summary>
         /// A match needs a leading space, so a name at the very start or right after "(" or "," is
         /// not found. Trimmed matches are compared case-sensitively with the parsed names.
@@ -102,6 +102,7 @@ namespace ZenveNix
                 {
                     // No set line is written for these, so they are NULL when the query runs.
                     paramDeclarations.AppendLine("declare " + col + " sql_variant;");
+                    paramList.Add(col);
                     continue;
                 }
             }
@@ -180,6 +181,7 @@ namespace ZenveNix
                     // Undocumented names get an explicit null so every declared parameter receives
                     // a value.
                     paramValues.Append(col + " = null, ");
+                    paramList.Add(col);
                     hasParams = true;
                     continue;
                 }
@@ -227,7 +229,6 @@ namespace ZenveNix
                 case "image":
                 case "datetime":
                 case "bit":
-                case "binary":
                 case "text":
                 case "tinyint":
                 case "smallint":
@@ -242,7 +243,8 @@ namespace ZenveNix
                     return paramType;
 
                 case "sql_variant":
-                    return "Variant";
+                case "variant":
+                    return "sql_variant";
 
                 case "timestamp":
                     return "rowversion";
@@ -262,6 +264,7 @@ namespace ZenveNix
                     return type + prec;
 
                 case "varbinary":
+                case "binary":
                 case "varchar":
                 case "char":
                     string typeWithSize = paramType;
@@ -325,6 +328,9 @@ namespace ZenveNix
                     return "N'" + value.Replace("'", "''") + "'";
                 case "datetime":
                 case "datetime2":
+                case "date":
+                case "time":
+                case "datetimeoffset":
                 case "uniqueidentifier":
                 case "smalldatetime":
                 case "binary":

@@ -63,5 +63,23 @@ namespace ZenveNix.Tests
             Assert.Equal("declare @p0 Int;\n\nset @p0 = 42;\n\nSELECT [t0].[Id] FROM [dbo].[Orders] AS [t0] WHERE [t0].[Id] = @p0\n",
                 QueryParameterizer.ParameterizeQuery(qi.SQLQuery.Value, queryParams, false).Replace("\r\n", "\n"));
         }
+
+        [Fact]
+        public void CopyQueryDeclaresEachParameterWithItsLoggedTypeAndSize()
+        {
+            string sql = "SELECT * FROM T WHERE a = @p0 AND b = @p1 AND c = @p2 AND d = @p3 AND e = @x OR f = @x";
+            string[] queryParams = {
+                "-- @p0: Input NVarChar (Size = -1; Prec = 0; Scale = 0) [long text]",
+                "-- @p1: Input Binary (Size = 16; Prec = 0; Scale = 0) [0x0102]",
+                "-- @p2: Input Variant (Size = 0; Prec = 0; Scale = 0) [42]",
+                "-- @p3: Input Date (Size = 0; Prec = 0; Scale = 0) [2026-12-01]" };
+
+            Assert.Equal("declare @p0 NVarChar(max);\ndeclare @p1 Binary(16);\ndeclare @p2 sql_variant;\ndeclare @p3 Date;\ndeclare @x sql_variant;\n\n" +
+                "set @p0 = N'long text';\nset @p1 = '0x0102';\nset @p2 = 42;\nset @p3 = '2026-12-01';\n\n" + sql + "\n",
+                QueryParameterizer.ParameterizeQuery(sql, queryParams, false).Replace("\r\n", "\n"));
+            Assert.Equal("exec sp_executesql N'" + sql + "', N'@p0 NVarChar(max), @p1 Binary(16), @p2 sql_variant, @p3 Date, @x sql_variant', " +
+                "@p0 = N'long text', @p1 = '0x0102', @p2 = 42, @p3 = '2026-12-01', @x = null;",
+                QueryParameterizer.ParameterizeQuery(sql, queryParams, true));
+        }
     }
 }
