@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Text;
 
 namespace ZenveNix
@@ -80,7 +81,7 @@ namespace ZenveNix
                     {
                         if (moduleNameDotIx == -1)
                         {
-                            moduleNameDotIx = initEndIx;
+                            moduleNameDotIx = initEndIx - 1;
                         }
                         moduleNameStartIx = moduleNameDotIx + 1;
                         moduleNameEndIx = currentIx - 1;
@@ -134,38 +135,38 @@ namespace ZenveNix
 
                 StringBuilder formattedFrameSB = new StringBuilder();
                 // With no "at" found initEndIx is -1 and Substring throws. The catch then returns
-                // the frame unformatted, as it does for any other inconsistent index.
-                formattedFrameSB.Append(stackFrame.Substring(0, initEndIx));  // Leading text up to the type name --- Default, or no more formatting
+                // the frame encoded but unformatted, as it does for any other inconsistent index.
+                formattedFrameSB.Append(WebUtility.HtmlEncode(stackFrame.Substring(0, initEndIx)));  // Leading text up to the type name --- Default, or no more formatting
 
                 if (initEndIx >= 0 && moduleNameDotIx > initEndIx)
                 {
                     formattedFrameSB.Append(@"<span style='color: gray;'>" +  // Namespace and type name formatting
-                        stackFrame.Substring(initEndIx, moduleNameDotIx - initEndIx + 1) + "</span>");
+                        WebUtility.HtmlEncode(stackFrame.Substring(initEndIx, moduleNameDotIx - initEndIx + 1)) + "</span>");
                 }
 
                 if (moduleNameStartIx >= 0 && moduleNameEndIx > moduleNameStartIx)
                 {
                     formattedFrameSB.Append(@"<span style='color: black; font-weight: bold;'>" +  // Managed module name formatting
-                        stackFrame.Substring(moduleNameStartIx, moduleNameEndIx - moduleNameStartIx + 1) + "</span>");
+                        WebUtility.HtmlEncode(stackFrame.Substring(moduleNameStartIx, moduleNameEndIx - moduleNameStartIx + 1)) + "</span>");
                 }
 
                 if (codeParamStartIx >= 0 && codeParamEndIx > codeParamStartIx)
                 {
-                    formattedFrameSB.Append(stackFrame.Substring(codeParamStartIx, codeParamEndIx - codeParamStartIx + 1));  // Managed code parameters --- Default, or no more formatting
+                    formattedFrameSB.Append(WebUtility.HtmlEncode(stackFrame.Substring(codeParamStartIx, codeParamEndIx - codeParamStartIx + 1)));  // Managed code parameters --- Default, or no more formatting
                 }
 
                 // Frames with no " in " path end after the parameter list; text after it is not
                 // copied.
                 if (sourceCodeStartIx >= 0)
                 {
-                    formattedFrameSB.Append(stackFrame.Substring(codeParamEndIx + 1, sourceCodeEndIx - codeParamEndIx - 1));  // Segment after code parameters up to the source code path --- Default, or no more formatting
+                    formattedFrameSB.Append(WebUtility.HtmlEncode(stackFrame.Substring(codeParamEndIx + 1, sourceCodeEndIx - codeParamEndIx - 1)));  // Segment after code parameters up to the source code path --- Default, or no more formatting
                 }
 
                 if (sourceCodeEndIx >= 0 && lineIndicatorStartIx > sourceCodeEndIx)
                 {
                     // The length includes the character before the colon, so the link covers the
                     // whole path without ":line".
-                    string sourceCodePath = stackFrame.Substring(sourceCodeEndIx, lineIndicatorStartIx - sourceCodeEndIx + 1);  // Path to source code (hyperlink)
+                    string sourceCodePath = WebUtility.HtmlEncode(stackFrame.Substring(sourceCodeEndIx, lineIndicatorStartIx - sourceCodeEndIx + 1));  // Path to source code (hyperlink)
 
                     formattedFrameSB.Append("<a href='l2sp://sourcecode/" + sourceCodePath + "'>" + // Hyperlink start
                         sourceCodePath + "</a>");  // Hyperlink end
@@ -186,7 +187,7 @@ namespace ZenveNix
             }
             catch
             {
-                formattedFrame = stackFrame;
+                formattedFrame = WebUtility.HtmlEncode(stackFrame);
             }
 
             return formattedFrame;

@@ -43,6 +43,15 @@ namespace ZenveNix.Tests
         }
 
         [Fact]
+        public void StackHighlightEncodesTheFrameText()
+        {
+            string html = StackParseAndHighlight.HtmlHighlight("   at App.Foo.<Bar>b__0(String \"x\") in c:\\src\\O'Brien\\Foo.cs:line 7");
+
+            Assert.Equal("   at <span style='color: gray;'>App.Foo.</span><span style='color: black; font-weight: bold;'>&lt;Bar&gt;b__0</span>" +
+                "(String &quot;x&quot;) in <a href='l2sp://sourcecode/c:\\src\\O&#39;Brien\\Foo.cs'>c:\\src\\O&#39;Brien\\Foo.cs</a> on line 7<br \\>", html.TrimEnd());
+        }
+
+        [Fact]
         public void HtmlHighlightMarksKeywordsStringsAndComments()
         {
             string html = SQLParseAndHighlight.HtmlHighlight("select [Name] from T where x < 'O''Brien' -- who\r\nand y = 1");
