@@ -139,9 +139,9 @@ namespace ZenveNix
                             }
                         }
 
-                        decimal ourVersion = VersionToDecimal(currentVersion);
-                        decimal latestVersion = VersionToDecimal(currentInfo.LatestVersion);
-                        if (currentInfo.LatestVersion != currentVersion && ourVersion <= latestVersion)
+                        Version ourVersion = new Version(currentVersion);
+                        Version latestVersion = new Version(currentInfo.LatestVersion);
+                        if (currentInfo.LatestVersion != currentVersion && ourVersion < latestVersion)
                         {
                             string message = currentInfo.UpdateMessage;
                             string signature = currentInfo.Signature;
