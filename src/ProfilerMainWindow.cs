@@ -151,6 +151,7 @@ namespace ZenveNix
                             if (!_loadGridThread.Join(500))
                             {
                                 _loadGridThread.Abort();
+                                _loadGridThread.Join();
                             }
                             _terminateLoadGridThread = false;
                         }
@@ -639,7 +640,7 @@ namespace ZenveNix
                     this.LoadLog();
                     break;
             }
-            return result;
+            return result || base.ProcessCmdKey(ref msg, keyData);
         }
 
     }

@@ -74,6 +74,7 @@ namespace ZenveNix
             {
                 txtLogFolder.Text = fb.SelectedPath;
             }
+            fb.Dispose();
         }
 
         private void btnOK_Click(object sender, EventArgs e)
