@@ -247,8 +247,8 @@ namespace ZenveNix
                     }
                     total++;
                 }
-                int currentTick2 = System.Environment.TickCount;
-                ThreadedSetStatusText(string.Format("Parsed {0} profiler entries in {1}ms, displaying {2}.  {3}", new object[] { total, currentTick2 - _loadStartTick, success, (errorCount > 0 ? string.Format("{0} entries failed to load.", errorCount) : string.Empty) }));
+                int endTick = System.Environment.TickCount;
+                ThreadedSetStatusText(string.Format("Parsed {0} profiler entries in {1}ms, displaying {2}.  {3}", new object[] { total, endTick - _loadStartTick, success, (errorCount > 0 ? string.Format("{0} entries failed to load.", errorCount) : string.Empty) }));
 
                 if (messageText != null)
                 {

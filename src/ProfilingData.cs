@@ -14,9 +14,9 @@ namespace ZenveNix
                 yield break;
 
             var files = GetFiles(path);
-            foreach (var sharedCounter in files)
+            foreach (var file in files)
             {
-                yield return sharedCounter;
+                yield return file;
             }
         }
 

@@ -52,7 +52,7 @@ namespace ZenveNix
             string thisExeName = Path.GetFileName(l2sExe);
             string[] candidateDirectories = new string[] { Path.GetDirectoryName(l2sExe), 
                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "garbelio")};
-            string[,] tabl = {
+            string[,] fileRenames = {
                 {"GarbelioL2SProfiler.EXE.lic", "%asm%.lic"}, 
                 {"GarbelioL2SProfiler.EXE.settings.config", "%asm%.settings.config"}
             };
@@ -61,10 +61,10 @@ namespace ZenveNix
             {
                 // A 2-column rectangular array's Length counts every cell, so Length / 2 is the
                 // row count; with 2 rows that gives 2 iterations.
-                for (int i = 0; i < tabl.Length / 2; i++)
+                for (int i = 0; i < fileRenames.Length / 2; i++)
                 {
-                    string oldFile = tabl[i, 0];
-                    string newFile = tabl[i, 1];
+                    string oldFile = fileRenames[i, 0];
+                    string newFile = fileRenames[i, 1];
                     string oldFilePath = Path.Combine(dir, oldFile);
                     if (File.Exists(oldFilePath))
                     {

@@ -43,12 +43,12 @@ namespace ZenveNix
                 }
                 else if (previousQueryInfo == null && nextQueryInfo != null) // queue the next read, then wait for the pending one
                 {
-                    var syncReadingNQ = new NextQI()
+                    var queuedQueryInfo = new NextQI()
                     {
                         FileName = inputfilename
                     };
 
-                    ThreadPool.QueueUserWorkItem(AsyncDeserialize, syncReadingNQ);
+                    ThreadPool.QueueUserWorkItem(AsyncDeserialize, queuedQueryInfo);
 
                     int tries = 0;
                     while (!nextQueryInfo.Processed)
@@ -65,7 +65,7 @@ namespace ZenveNix
                     if (nextQueryInfo.Processed)
                     {
                         previousQueryInfo = nextQueryInfo.QueryInfo;
-                        nextQueryInfo = syncReadingNQ;
+                        nextQueryInfo = queuedQueryInfo;
                         yield return previousQueryInfo;
 
                         previousQueryInfo = null;

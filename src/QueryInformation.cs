@@ -107,12 +107,12 @@ namespace ZenveNix
                 // read until a plan is found or set.
                 if (_executionPlan == null)
                 {
-                    var amended = this.FileName + ".sqlplan";
-                    if (System.IO.File.Exists(amended))
+                    var planFileName = this.FileName + ".sqlplan";
+                    if (System.IO.File.Exists(planFileName))
                     {
                         var doc = new XmlDocument();
                         // A malformed plan file throws here, out of the getter.
-                        doc.Load(amended);
+                        doc.Load(planFileName);
                         _executionPlan = doc.DocumentElement;
                     }
                 }

@@ -97,12 +97,12 @@ namespace ZenveNix
             MatchCollection unprocessedParams = _paramFinder.Matches(sqlQuery);
             foreach (Match m in unprocessedParams)
             {
-                string col = m.Value.Trim();
-                if (!paramList.Contains(col)) // Found in the query but not in the Parameter Collection of the query profiler object
+                string paramName = m.Value.Trim();
+                if (!paramList.Contains(paramName)) // Found in the query but not in the Parameter Collection of the query profiler object
                 {
                     // No set line is written for these, so they are NULL when the query runs.
-                    paramDeclarations.AppendLine("declare " + col + " sql_variant;");
-                    paramList.Add(col);
+                    paramDeclarations.AppendLine("declare " + paramName + " sql_variant;");
+                    paramList.Add(paramName);
                     continue;
                 }
             }
@@ -174,14 +174,14 @@ namespace ZenveNix
             MatchCollection unprocessedParams = _paramFinder.Matches(sqlQuery);
             foreach (Match m in unprocessedParams)
             {
-                string col = m.Value.Trim();
-                if (!paramList.Contains(col)) // Found in the query but not in the Parameter Collection of the query profiler object
+                string paramName = m.Value.Trim();
+                if (!paramList.Contains(paramName)) // Found in the query but not in the Parameter Collection of the query profiler object
                 {
-                    paramDeclarations.Append(col + " sql_variant, ");
+                    paramDeclarations.Append(paramName + " sql_variant, ");
                     // Undocumented names get an explicit null so every declared parameter receives
                     // a value.
-                    paramValues.Append(col + " = null, ");
-                    paramList.Add(col);
+                    paramValues.Append(paramName + " = null, ");
+                    paramList.Add(paramName);
                     hasParams = true;
                     continue;
                 }
