@@ -248,7 +248,7 @@ namespace ZenveNix
                     total++;
                 }
                 int endTick = System.Environment.TickCount;
-                ThreadedSetStatusText(string.Format("Parsed {0} profiler entries in {1}ms, displaying {2}.  {3}", new object[] { total, endTick - _loadStartTick, success, (errorCount > 0 ? string.Format("{0} entries failed to load.", errorCount) : string.Empty) }));
+                ThreadedSetStatusText(string.Format("Parsed {0} profiler entries in {1}ms, displaying {2}.  {3}", total, endTick - _loadStartTick, success, (errorCount > 0 ? string.Format("{0} entries failed to load.", errorCount) : string.Empty)));
 
                 if (messageText != null)
                 {

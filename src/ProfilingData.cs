@@ -13,8 +13,7 @@ namespace ZenveNix
             if (!Directory.Exists(path))
                 yield break;
 
-            var files = GetFiles(path);
-            foreach (var file in files)
+            foreach (var file in GetFiles(path))
             {
                 yield return file;
             }

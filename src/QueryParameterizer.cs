@@ -103,7 +103,6 @@ namespace ZenveNix
                     // No set line is written for these, so they are NULL when the query runs.
                     paramDeclarations.AppendLine("declare " + paramName + " sql_variant;");
                     paramList.Add(paramName);
-                    continue;
                 }
             }
 
@@ -183,7 +182,6 @@ namespace ZenveNix
                     paramValues.Append(paramName + " = null, ");
                     paramList.Add(paramName);
                     hasParams = true;
-                    continue;
                 }
             }
 
@@ -253,22 +251,18 @@ namespace ZenveNix
                 // decimal(18,2), precision 0 gives bare decimal.
                 case "decimal":
                 case "numeric":
-                    string type = "decimal";
-
                     string prec;
                     if (paramPrecision > 0)
                         prec = "(" + paramPrecision + "," + paramScale + ")";
                     else
                         prec = "";
 
-                    return type + prec;
+                    return "decimal" + prec;
 
                 case "varbinary":
                 case "binary":
                 case "varchar":
                 case "char":
-                    string typeWithSize = paramType;
-
                     string size;
                     // Size 100 gives varchar(100); -1, as set for text and image, gives (max); 0
                     // gives the bare type.
@@ -279,13 +273,11 @@ namespace ZenveNix
                     else
                         size = "";
 
-                    return typeWithSize + size;
+                    return paramType + size;
 
                 case "nvarchar":
                 case "nchar":
                 case "sysname":
-                    string typeWithSizeTextual = paramType;
-
                     string sizeTextual;
                     if (paramSize > 0)
                         sizeTextual = "(" + paramSize + ")";
@@ -294,7 +286,7 @@ namespace ZenveNix
                     else
                         sizeTextual = "";
 
-                    return typeWithSizeTextual + sizeTextual;
+                    return paramType + sizeTextual;
 
                 case "hierarchyid":  // No support for hierarchyid specific param in stand-alone query,
                     return "nvarchar(max)"; // so send it as a nvarchar(max)
